@@ -29,7 +29,7 @@ public class GARVILIO_gui_button_scene_choice : MonoBehaviour {
 
 
 		//check if anything is touched
-		if (Input.touchCount > 1) {
+		if (Input.touchCount > 0) {
 
 				if (gui_texture.HitTest (Input.GetTouch(0).position)){
 				//lets the other animations catch up after fullscreen touch			
