@@ -1,0 +1,7 @@
+// Plain stand-in for the Google Mobile Ads plugin's AdSize: the plugin is not served here, and no member of it is called.
+namespace GoogleMobileAds.Api
+{
+    public class AdSize
+    {
+    }
+}
