@@ -25,16 +25,6 @@ public class JobTests
         Engine.Button = false;
     }
 
-    // Holds one finger there: nothing yet after 0.9 s, the load by 1.1 s.
-    static void TouchLoads(float x, float y, string from, string to)
-    {
-        Engine.Touch = new Vector2(x, y);
-        Engine.Run(0.9f);
-        Assert.Equal(from, Engine.Scene);
-        Engine.Run(0.2f);
-        Assert.Equal(to, Engine.Scene);
-    }
-
     [Fact]
     public void PlayOpensTheTutorialFirstThenLevelSelection()
     {
@@ -52,14 +42,22 @@ public class JobTests
         Assert.Equal("Level_selection", Engine.Scene);
     }
 
-    [Fact]
-    public void AnimatedButtonLoadsItsSceneOnClickOrTouch()
+    // J2 the animated menu button and J5 a level button: a click loads at once; a finger held on the
+    // button loads 1 s later, and not before.
+    [Theory]
+    [InlineData("Main_Menu", 500, 420, "Instructions")]
+    [InlineData("Level_selection", 200, 590, "Level1")]
+    public void ButtonLoadsItsSceneOnClickOrOneFingerTouch(string scene, float x, float y, string target)
     {
-        Open("Main_Menu");
-        Click(500, 420);
-        Assert.Equal("Instructions", Engine.Scene);
-        Open("Main_Menu");
-        TouchLoads(500, 420, "Main_Menu", "Instructions");
+        Open(scene);
+        Click(x, y);
+        Assert.Equal(target, Engine.Scene);
+        Open(scene);
+        Engine.Touch = new Vector2(x, y);
+        Engine.Run(0.9f);
+        Assert.Equal(scene, Engine.Scene);
+        Engine.Run(0.2f);
+        Assert.Equal(target, Engine.Scene);
     }
 
     [Fact]
@@ -100,16 +98,6 @@ public class JobTests
         Click(120, 740);
         Assert.Equal("Main_Menu", Engine.Scene);
         Assert.Equal(3, Seen("PlayOneShot navigation"));
-    }
-
-    [Fact]
-    public void LevelButtonLoadsItsLevelOnClickOrOneFingerTouch()
-    {
-        Open("Level_selection");
-        Click(200, 590);
-        Assert.Equal("Level1", Engine.Scene);
-        Open("Level_selection");
-        TouchLoads(200, 590, "Level_selection", "Level1");
     }
 
     [Fact]
