@@ -46,10 +46,10 @@ public class GARVILIO_Tutorial_mode_script : MonoBehaviour {
         // Each hint can start only once; its flag stays set afterwards.
         if (!bl_display_text_for_key_collection && Vector3.Distance(go_PC.transform.position, go_key.transform.position) < 4) {
             
-            GUI_tutorial_current_image = gui_for_key_collection;
-            // If another hint is showing, the image is swapped but the timer and flag are left, so
-            // this hint retries next frame.
+            // If another hint is showing, its image, timer and flag are left, so this hint retries
+            // next frame.
             if (!bl_display_already_in_use){
+            GUI_tutorial_current_image = gui_for_key_collection;
             bl_display_text_for_key_collection = true;
             fl_timer = 0;
             }
@@ -84,9 +84,9 @@ public class GARVILIO_Tutorial_mode_script : MonoBehaviour {
         if (!bl_display_text_for_locker && Vector3.Distance(go_PC.transform.position, go_locker.transform.position) < 4)
         {
 
-            GUI_tutorial_current_image = gui_for_locker;
             if (!bl_display_already_in_use)
             {
+                GUI_tutorial_current_image = gui_for_locker;
                 bl_display_text_for_locker = true;
                 fl_timer = 0;
             }
@@ -122,9 +122,9 @@ public class GARVILIO_Tutorial_mode_script : MonoBehaviour {
         if (!bl_display_text_for_npc_observation && Vector3.Distance(go_PC.transform.position, go_for_NPC_observation.transform.position) < 4)
         {
 
-            GUI_tutorial_current_image = gui_for_npc;
             if (!bl_display_already_in_use)
             {
+                GUI_tutorial_current_image = gui_for_npc;
                 bl_display_text_for_npc_observation = true;
                 fl_timer = 0;
             }
@@ -158,9 +158,9 @@ public class GARVILIO_Tutorial_mode_script : MonoBehaviour {
         {
 
             // The exit hint triggers at 5 units rather than 4.
-            GUI_tutorial_current_image = gui_for_exit;
             if (!bl_display_already_in_use)
             {
+                GUI_tutorial_current_image = gui_for_exit;
                 bl_display_text_for_tutorial_end = true;
                 fl_timer = 0;
             }
