@@ -62,8 +62,8 @@ public class GARVILIO_Tutorial_mode_script : MonoBehaviour {
         if (bl_display_text_for_key_collection)
         {
 
-            // All hints share fl_timer, so any active hint flag keeps advancing it.
-            fl_timer += Time.deltaTime;
+            // All hints share fl_timer; only the hint on screen advances it.
+            if (GUI_tutorial_current_image == gui_for_key_collection) fl_timer += Time.deltaTime;
 
             if (fl_timer <= fl_timer_for_text)
             {
@@ -99,7 +99,7 @@ public class GARVILIO_Tutorial_mode_script : MonoBehaviour {
         if (bl_display_text_for_locker)
         {
 
-            fl_timer += Time.deltaTime;
+            if (GUI_tutorial_current_image == gui_for_locker) fl_timer += Time.deltaTime;
 
             if (fl_timer <= fl_timer_for_text)
             {
@@ -137,7 +137,7 @@ public class GARVILIO_Tutorial_mode_script : MonoBehaviour {
         if (bl_display_text_for_npc_observation)
         {
 
-            fl_timer += Time.deltaTime;
+            if (GUI_tutorial_current_image == gui_for_npc) fl_timer += Time.deltaTime;
 
             if (fl_timer <= fl_timer_for_text)
             {
@@ -173,7 +173,7 @@ public class GARVILIO_Tutorial_mode_script : MonoBehaviour {
         if (bl_display_text_for_tutorial_end)
         {
 
-            fl_timer += Time.deltaTime;
+            if (GUI_tutorial_current_image == gui_for_exit) fl_timer += Time.deltaTime;
 
             if (fl_timer <= fl_timer_for_text)
             {

@@ -130,6 +130,10 @@ public class JobTests
         Engine.Log.Clear();
         Engine.Run(2);
         Assert.Equal(0, Seen("DrawTexture"));
+        // A later hint gets its own full 9 seconds.
+        GameObject.Find("PC").transform.position = new Vector3(0, 0, 7);
+        Engine.Run(8.8f);
+        Assert.Equal(440, Seen("DrawTexture hint_locker"));
     }
 
     [Fact]
