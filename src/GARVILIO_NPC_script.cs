@@ -119,9 +119,9 @@ public class GARVILIO_NPC_script : MonoBehaviour {
         //=== RAYCAST
 
         //raycast linear sweep       
-        go_raycast_object.transform.localRotation = Quaternion.Euler(go_raycast_object.transform.rotation.x,
+        go_raycast_object.transform.localRotation = Quaternion.Euler(go_raycast_object.transform.localEulerAngles.x,
         Mathf.PingPong(Time.time * 30.0f, 30.0f) - 10,
-        go_raycast_object.transform.rotation.z);
+        go_raycast_object.transform.localEulerAngles.z);
         //======i
 	
 		//raycast LOCK ON

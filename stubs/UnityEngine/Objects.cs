@@ -120,6 +120,17 @@ namespace UnityEngine
             set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
         }
 
+        // The local turn as degrees about x, y and z, as Quaternion.Euler takes them.
+        public Vector3 localEulerAngles
+        {
+            get
+            {
+                Vector3 f = localRotation * Vector3.forward, r = localRotation * new Vector3(1, 0, 0), u = localRotation * Vector3.up;
+                static float Degrees(double radians) => (float)(radians * 180 / System.Math.PI);
+                return new Vector3(Degrees(System.Math.Asin(System.Math.Clamp(-f.y, -1, 1))), Degrees(System.Math.Atan2(f.x, f.z)), Degrees(System.Math.Atan2(r.y, u.y)));
+            }
+        }
+
         public Vector3 up => rotation * Vector3.up;
         public Vector3 forward => rotation * Vector3.forward;
 
