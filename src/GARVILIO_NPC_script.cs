@@ -62,12 +62,9 @@ public class GARVILIO_NPC_script : MonoBehaviour {
 
 
         //=====RAYCAST
-		Transform ch;
-		ch = transform;
-		
 		// Takes the child named "go_for_raycast" as the sweeping sensor; without it
 		// Raycast_Actions fails.
-		foreach (Transform child in ch) {
+		foreach (Transform child in transform) {
 			if(child.transform.name == "go_for_raycast"){
 				 go_raycast_object = child.transform.gameObject;
 			}//if
@@ -218,8 +215,7 @@ public class GARVILIO_NPC_script : MonoBehaviour {
             if (forcefield_difference > 2 && forcefield_difference < 30) {
 
                 transform.LookAt(PC_pos_xyz);
-                Transform target = go_PC.transform;
-                agent.SetDestination(target.position);
+                agent.SetDestination(go_PC.transform.position);
         
             }
             //and too near, i don't see character
@@ -237,7 +233,7 @@ public class GARVILIO_NPC_script : MonoBehaviour {
             if (fl_cooldown_time < Time.realtimeSinceStartup)
             {
 				
-                GameObject go_bullet_clone = Instantiate(go_bullet, go_gun.transform.position, go_gun.transform.rotation) as GameObject;
+                Instantiate(go_bullet, go_gun.transform.position, go_gun.transform.rotation);
                 // Random.Range with ints excludes the upper bound, so this adds 0 and the shot gap
                 // is always 1 second.
                 fl_cooldown_time = Time.realtimeSinceStartup + fl_cooldown + Random.Range(0,1);
