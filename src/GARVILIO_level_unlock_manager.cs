@@ -49,12 +49,9 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 			// Disabling the button script stops its Update, so clicks and touches are ignored.
 			level_2_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = false;
 			
-			Transform ch;
-			ch = level_2_btn.gameObject.transform;
-			
 			// Only direct children named exactly "GUI Text" are recoloured; deeper children are
 			// skipped.
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_2_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					// Grey with alpha 57 of 255 marks the level as locked.
 					child.gameObject.GetComponent<GUIText>().color = new Color32(60,57,57,57);
@@ -67,10 +64,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_2_unlocked == 1){
 			level_2_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = true;
 			
-			Transform ch;
-			ch = level_2_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_2_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = Color.white;;
 				}//if
@@ -81,10 +75,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_3_unlocked == 0){
 			level_3_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = false;
 			
-			Transform ch;
-			ch = level_3_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_3_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = new Color32(60,57,57,57);
 				}//if
@@ -95,10 +86,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_3_unlocked == 1){
 			level_3_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = true;
 			
-			Transform ch;
-			ch = level_3_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_3_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = Color.white;;
 				}//if
@@ -109,10 +97,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_4_unlocked == 0){
 			level_4_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = false;
 			
-			Transform ch;
-			ch = level_4_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_4_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = new Color32(60,57,57,57);
 				}//if
@@ -123,10 +108,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_4_unlocked == 1){
 			level_4_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = true;
 			
-			Transform ch;
-			ch = level_4_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_4_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = Color.white;;
 				}//if
@@ -138,10 +120,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_5_unlocked == 0){
 			level_5_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = false;
 			
-			Transform ch;
-			ch = level_5_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_5_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = new Color32(60,57,57,57);
 				}//if
@@ -152,10 +131,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_5_unlocked == 1){
 			level_5_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = true;
 			
-			Transform ch;
-			ch = level_5_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_5_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = Color.white;;
 				}//if
@@ -166,10 +142,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_6_unlocked == 0){
 			level_6_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = false;
 			
-			Transform ch;
-			ch = level_6_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_6_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = new Color32(60,57,57,57);
 				}//if
@@ -180,10 +153,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_6_unlocked == 1){
 			level_6_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = true;
 			
-			Transform ch;
-			ch = level_6_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_6_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = Color.white;;
 				}//if
@@ -195,10 +165,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_7_unlocked == 0){
 			level_7_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = false;
 			
-			Transform ch;
-			ch = level_7_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_7_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = new Color32(60,57,57,57);
 				}//if
@@ -209,10 +176,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_7_unlocked == 1){
 			level_7_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = true;
 			
-			Transform ch;
-			ch = level_7_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_7_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = Color.white;;
 				}//if
@@ -223,10 +187,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_8_unlocked == 0){
 			level_8_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = false;
 			
-			Transform ch;
-			ch = level_8_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_8_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = new Color32(60,57,57,57);
 				}//if
@@ -237,10 +198,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_8_unlocked == 1){
 			level_8_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = true;
 			
-			Transform ch;
-			ch = level_8_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_8_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = Color.white;;
 				}//if
@@ -251,10 +209,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_9_unlocked == 0){
 			level_9_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = false;
 			
-			Transform ch;
-			ch = level_9_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_9_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = new Color32(60,57,57,57);
 				}//if
@@ -265,10 +220,7 @@ public class GARVILIO_level_unlock_manager : MonoBehaviour {
 		if(level_9_unlocked == 1){
 			level_9_btn.GetComponent<GARVILIO_gui_button_scene_choice>().enabled = true;
 			
-			Transform ch;
-			ch = level_9_btn.gameObject.transform;
-			
-			foreach (Transform child in ch) {
+			foreach (Transform child in level_9_btn.transform) {
 				if(child.gameObject.name == "GUI Text"){
 					child.gameObject.GetComponent<GUIText>().color = Color.white;;
 				}//if
