@@ -177,11 +177,11 @@ public class GARVILIO_NPC_script : MonoBehaviour {
 
         if (bl_PC_spotted) {
 
-            float forcefield_difference = Vector3.Distance(go_PC.transform.position, transform.position);
+            float fl_distance_to_PC = Vector3.Distance(go_PC.transform.position, transform.position);
 
             // Within 2 units the idle shooting clip plays; farther away, the running one plays
             // only at speed 2 or more.
-            if (forcefield_difference > 2)
+            if (fl_distance_to_PC > 2)
             {
                 if (cc.velocity.magnitude >= 2)
                 {
@@ -209,17 +209,17 @@ public class GARVILIO_NPC_script : MonoBehaviour {
             PC_pos_xyz.y = transform.position.y;
             transform.LookAt(PC_pos_xyz);
 
-            float forcefield_difference = Vector3.Distance(go_PC.transform.position, transform.position);
+            float fl_distance_to_PC = Vector3.Distance(go_PC.transform.position, transform.position);
 
             //if distance is too far, i don't see character
-            if (forcefield_difference > 2 && forcefield_difference < 30) {
+            if (fl_distance_to_PC > 2 && fl_distance_to_PC < 30) {
 
                 transform.LookAt(PC_pos_xyz);
                 agent.SetDestination(go_PC.transform.position);
         
             }
             //and too near, i don't see character
-            else if (forcefield_difference < 2) {
+            else if (fl_distance_to_PC < 2) {
 
                 // Closer than 2 units the agent is sent to its own position, so it stops.
                 agent.SetDestination(transform.position);
