@@ -42,7 +42,7 @@ public class JobTests
         Assert.Equal("Level_selection", Engine.Scene);
     }
 
-    // J2 the animated menu button and J5 a level button: a click loads at once; a finger held on the
+    // The animated menu button and a level button: a click loads at once; a finger held on the
     // button loads 1 s later, and not before.
     [Theory]
     [InlineData("Main_Menu", 500, 420, "Instructions")]
